@@ -65,7 +65,7 @@ namespace CoreAudio
 			int subValue = GetMax() - v;
 			if (subValue > 100) subValue = 100;
 			if (subValue < 0) subValue = 0;
-			device.AudioEndpointVolume.MasterVolumeLevelScalar = (float)((float)subValue / 100.0f);
+			device.AudioEndpointVolume.MasterVolumeLevelScalar = subValue / 100.0f;
 		}
 
 		public int GetMax()
